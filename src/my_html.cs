@@ -1,6 +1,79 @@
+using System.Configuration;
+using System.Data;
+using System.Globalization;
+using System.Text;
+using System.Web;
+
 //页面输出类
 public class my_html
 {
     //搜索条件
     public string search;
+
+    //列出模型中落在搜索条件每个区间里的记录
+    public string liebiao()
+    {
+        string prefix = ConfigurationManager.AppSettings["Prefix"];
+        string model = "";
+        DataTable dt = null;
+        foreach (string dui in search.Split('&'))
+        {
+            if (dui.StartsWith("t="))
+            {
+                model = prefix + dui.Substring(2);
+            }
+        }
+        //表名只取自模型表，不拼入请求中的值
+        foreach (DataRow m in new my_conn().GetTable("select u1 from " + prefix + "Model").Rows)
+        {
+            if (m["u1"].ToString() == model)
+            {
+                dt = new my_conn().GetTable("select * from " + m["u1"]);
+            }
+        }
+        if (dt == null)
+        {
+            return "";
+        }
+        StringBuilder html = new StringBuilder("<table>\n<tr>");
+        foreach (DataColumn c in dt.Columns)
+        {
+            html.Append("<th>" + HttpUtility.HtmlEncode(c.ColumnName) + "</th>");
+        }
+        html.Append("</tr>\n");
+        foreach (DataRow r in dt.Rows)
+        {
+            if (zai_qujian(r, search))
+            {
+                html.Append("<tr>");
+                foreach (object v in r.ItemArray)
+                {
+                    html.Append("<td>" + HttpUtility.HtmlEncode(v.ToString()) + "</td>");
+                }
+                html.Append("</tr>\n");
+            }
+        }
+        return html.Append("</table>").ToString();
+    }
+
+    //记录是否落在每个“字段=BETWEEN a and b”的区间里，不是区间或不是列的条件不算
+    private bool zai_qujian(DataRow r, string tiaojian)
+    {
+        foreach (string dui in tiaojian.Split('&'))
+        {
+            string[] kv = dui.Split(new char[] { '=' }, 2);
+            string[] qujian = kv.Length == 2 ? kv[1].Split(' ') : new string[0];
+            double a, b, v;
+            if (qujian.Length == 4 && qujian[0] == "BETWEEN" && qujian[2] == "and" && r.Table.Columns.Contains(kv[0])
+                && double.TryParse(qujian[1], NumberStyles.Float, CultureInfo.InvariantCulture, out a)
+                && double.TryParse(qujian[3], NumberStyles.Float, CultureInfo.InvariantCulture, out b))
+            {
+                if (!double.TryParse(System.Convert.ToString(r[kv[0]], CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out v) || v < a || v > b)
+                {
+                    return false;
+                }
+            }
+        }
+        return true;
+    }
 }

@@ -48,5 +48,5 @@ public class search : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
     /// <summary>建立类实例</summary>
     my_basic my_b = new my_basic();
     /// <summary>建立类实例</summary>
-    my_html my_h = new my_html();
+    protected my_html my_h = new my_html();
 }
