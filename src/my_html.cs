@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Globalization;
@@ -16,11 +18,22 @@ public class my_html
         string prefix = ConfigurationManager.AppSettings["Prefix"];
         string model = "";
         DataTable dt = null;
+        //区间条件：字段、下限、上限，不是区间的值不算
+        List<Tuple<string, double, double>> tiaojian = new List<Tuple<string, double, double>>();
         foreach (string dui in search.Split('&'))
         {
-            if (dui.StartsWith("t="))
+            string[] kv = dui.Split(new char[] { '=' }, 2);
+            string[] qujian = kv.Length == 2 ? kv[1].Split(' ') : new string[0];
+            double a, b;
+            if (kv[0] == "t" && kv.Length == 2)
             {
-                model = prefix + dui.Substring(2);
+                model = prefix + kv[1];
+            }
+            else if (qujian.Length == 4 && qujian[0] == "BETWEEN" && qujian[2] == "and"
+                && double.TryParse(qujian[1], NumberStyles.Float, CultureInfo.InvariantCulture, out a)
+                && double.TryParse(qujian[3], NumberStyles.Float, CultureInfo.InvariantCulture, out b))
+            {
+                tiaojian.Add(Tuple.Create(kv[0], a, b));
             }
         }
         //表名只取自模型表，不拼入请求中的值
@@ -43,7 +56,7 @@ public class my_html
         html.Append("</tr>\n");
         foreach (DataRow r in dt.Rows)
         {
-            if (zai_qujian(r, search))
+            if (zai_qujian(r, tiaojian))
             {
                 html.Append("<tr>");
                 foreach (object v in r.ItemArray)
@@ -56,22 +69,16 @@ public class my_html
         return html.Append("</table>").ToString();
     }
 
-    //记录是否落在每个“字段=BETWEEN a and b”的区间里，不是区间或不是列的条件不算
-    private bool zai_qujian(DataRow r, string tiaojian)
+    //记录是否落在每个区间里，表中没有的字段不算
+    private bool zai_qujian(DataRow r, List<Tuple<string, double, double>> tiaojian)
     {
-        foreach (string dui in tiaojian.Split('&'))
+        foreach (Tuple<string, double, double> q in tiaojian)
         {
-            string[] kv = dui.Split(new char[] { '=' }, 2);
-            string[] qujian = kv.Length == 2 ? kv[1].Split(' ') : new string[0];
-            double a, b, v;
-            if (qujian.Length == 4 && qujian[0] == "BETWEEN" && qujian[2] == "and" && r.Table.Columns.Contains(kv[0])
-                && double.TryParse(qujian[1], NumberStyles.Float, CultureInfo.InvariantCulture, out a)
-                && double.TryParse(qujian[3], NumberStyles.Float, CultureInfo.InvariantCulture, out b))
+            double v;
+            if (r.Table.Columns.Contains(q.Item1)
+                && (!double.TryParse(Convert.ToString(r[q.Item1], CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out v) || v < q.Item2 || v > q.Item3))
             {
-                if (!double.TryParse(System.Convert.ToString(r[kv[0]], CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out v) || v < a || v > b)
-                {
-                    return false;
-                }
+                return false;
             }
         }
         return true;
