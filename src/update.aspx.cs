@@ -25,18 +25,14 @@ public partial class _Default : System.Web.UI.Page
 
     private void SaveImages(string url)
     {
-        System.Web.HttpFileCollection files = System.Web.HttpContext.Current.Request.Files;
         System.Web.HttpPostedFile postedFile = Request.Files["Filedata"];
 
-        string fileName = System.IO.Path.GetFileName(postedFile.FileName.ToString());
+        string fileName = System.IO.Path.GetFileName(postedFile.FileName);
         string ExtensionName;
         System.Random ran;
         int RanNum;
         System.DateTime now;
         string foldername, filename;
-
-        int fileSize = postedFile.ContentLength;
-        string fileFullName = System.IO.Path.GetFileName(fileSize.ToString());
 
         if (fileName != "")
         {
@@ -49,7 +45,7 @@ public partial class _Default : System.Web.UI.Page
                 ExtensionName = "." + fileName.Substring(fileName.Length - 3);
             }
             ran = new Random();
-            RanNum = Convert.ToInt32(ran.Next(9000)) + 1000;
+            RanNum = ran.Next(9000) + 1000;
             now = System.DateTime.Now;
 
             foldername = now.Year.ToString() +
