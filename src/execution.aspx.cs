@@ -367,10 +367,10 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         }
     }
     
-    public string user_sql(string quer_string) {
+    public string user_sql(string query_string) {
         string sql = "";
         string[] arr = null;
-        arr = quer_string.Split(new char[] {
+        arr = query_string.Split(new char[] {
                     '&'});
         for (int i = 0; (i < arr.Length); i = (i + 1)) {
             // 
