@@ -11,9 +11,9 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         }
     }
     
-    private my_conn my_c = new global::my_conn();
+    private my_conn my_c = new my_conn();
     
-    private my_basic my_b = new global::my_basic();
+    private my_basic my_b = new my_basic();
     
     public void set_user_sql(string type) {
         // 
@@ -369,20 +369,18 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     
     public string user_sql(string query_string) {
         string sql = "";
-        string[] arr = null;
-        arr = query_string.Split(new char[] {
+        string[] arr = query_string.Split(new char[] {
                     '&'});
         for (int i = 0; (i < arr.Length); i = (i + 1)) {
             // 
             // 以&分开之后的数组
             // 
-            if (((arr[i].ToString().IndexOf("y=") == -1) 
-                        && (arr[i].ToString().IndexOf("x=") == -1))) {
+            if (((arr[i].IndexOf("y=") == -1) 
+                        && (arr[i].IndexOf("x=") == -1))) {
                 // 
                 // PHP中长应用中转换的东西有,.提交按钮x与y自动转换 以减号分类数组
                 // 
-                string[] genang = null;
-                genang = arr[i].ToString().Split(new char[] {
+                string[] genang = arr[i].Split(new char[] {
                             '='});
                 if ((System.Web.HttpUtility.UrlDecode(genang[1]) != "")) {
                     if ((sql == "")) {
