@@ -40,7 +40,7 @@ public partial class _Default : System.Web.UI.Page
             {
                 ExtensionName = fileName.Substring(fileName.LastIndexOf("."));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ExtensionName = "." + fileName.Substring(fileName.Length - 3);
             }
