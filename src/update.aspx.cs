@@ -42,7 +42,7 @@ public partial class _Default : System.Web.UI.Page
             }
             catch (Exception)
             {
-                ExtensionName = "." + fileName.Substring(fileName.Length - 3);
+                ExtensionName = "." + fileName.Substring(Math.Max(fileName.Length - 3, 0));
             }
             ran = new Random();
             RanNum = ran.Next(9000) + 1000;
