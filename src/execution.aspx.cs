@@ -79,8 +79,8 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
                 string parentid = my_c.GetTable(("select top 1 id from " + (model + " order by id desc"))).Rows[0]["id"].ToString();
                 string log = (model + ("{fenge}" + (parentid + ("{fenge}" + model_id))));
                 my_c.genxin((("insert into " + System.Configuration.ConfigurationSettings.AppSettings["Prefix"].ToString()) 
-                            + (("system (u1,u2,u3,u4) values(\'" + my_b.k_cookie("user_id")) 
-                            + (("\',\'" + (log + ("\',\'" + (Request.UserHostAddress.ToString() + "\',\'文章审核\')"))))))));
+                            + ("system (u1,u2,u3,u4) values(@p0" 
+                            + ((",\'" + (log + ("\',\'" + (Request.UserHostAddress.ToString() + "\',\'文章审核\')"))))))), Session["user_id"] + "");
             }
             catch {
             }
@@ -90,7 +90,7 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
             }
             catch {
             }
-            string tipurl = Request.UrlReferrer.ToString();
+            string tipurl = (Request.UrlReferrer + "");
             try {
                 tipurl = my_b.c_string(Request.QueryString["tipurl"].ToString());
             }
@@ -166,7 +166,7 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
             }
             catch {
             }
-            string tipurl = Request.UrlReferrer.ToString();
+            string tipurl = (Request.UrlReferrer + "");
             try {
                 tipurl = my_b.c_string(Request.QueryString["tipurl"].ToString());
             }
@@ -207,7 +207,7 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
             }
             catch {
             }
-            string tipurl = Request.UrlReferrer.ToString();
+            string tipurl = (Request.UrlReferrer + "");
             try {
                 tipurl = my_b.c_string(Request.QueryString["tipurl"].ToString());
             }
@@ -240,16 +240,18 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
                                 + ("=" + (this.get_kj(dt.Rows[i]["u6"].ToString(), dt.Rows[i]["u1"].ToString()) + "")));
                 }
             }
-            sql = ((sql + " where u1=\'") 
-                        + (my_b.k_cookie("user_id") + "\'"));
-            my_c.genxin(sql);
+            sql = (sql + " where u1=@p0");
+            //会员以登陆时记在 Session 中的会员名为准，没有改到一行时提示登陆
+            if ((my_c.genxin(sql, Session["user_id"] + "") == 0)) {
+                Response.Redirect(("/err.aspx?err=没有登陆，请登陆后再修改&errurl=" + my_b.tihuan((Request.UrlReferrer + ""), "&", "fzw123")));
+            }
             string tip = "修改信息成功！马上跳转到一级页面！";
             try {
                 tip = my_b.c_string(Request.QueryString["tip_string"].ToString());
             }
             catch {
             }
-            string tipurl = Request.UrlReferrer.ToString();
+            string tipurl = (Request.UrlReferrer + "");
             try {
                 tipurl = my_b.c_string(Request.QueryString["tipurl"].ToString());
             }
@@ -282,18 +284,20 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
                                 + ("=" + (this.get_kj(dt.Rows[i]["u6"].ToString(), dt.Rows[i]["u1"].ToString()) + "")));
                 }
             }
-            sql = (((sql + " where u1=\'" 
-                        + (my_b.k_cookie("user_id") + "\'")) 
+            sql = ((sql + " where u1=@p0" 
                         + (" and u2=\'" 
                         + (my_b.md5(my_b.c_string(Request["OldPassword"].ToString())) + "\'"))));
-            my_c.genxin(sql);
+            //原密码不对或者没有登陆时没有改到一行
+            if ((my_c.genxin(sql, Session["user_id"] + "") == 0)) {
+                Response.Redirect(("/err.aspx?err=原密码错误或者没有登陆，请确认后再修改&errurl=" + my_b.tihuan((Request.UrlReferrer + ""), "&", "fzw123")));
+            }
             string tip = "修改信息成功！马上跳转到一级页面！";
             try {
                 tip = my_b.c_string(Request.QueryString["tip_string"].ToString());
             }
             catch {
             }
-            string tipurl = Request.UrlReferrer.ToString();
+            string tipurl = (Request.UrlReferrer + "");
             try {
                 tipurl = my_b.c_string(Request.QueryString["tipurl"].ToString());
             }
@@ -347,7 +351,7 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
             catch {
             }
             //保存之后的转向地址
-            string tipurl = Request.UrlReferrer.ToString();
+            string tipurl = (Request.UrlReferrer + "");
             try {
                 tipurl = my_b.c_string(Request.QueryString["tipurl"].ToString());
             }
@@ -357,11 +361,13 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
                 my_b.c_cookie(cookie_username, "user_id");
                 my_b.c_cookie(cookie_password, "user_pwd");
                 my_b.c_cookie(dt_user.Rows[0]["id"].ToString(), "user_no");
+                //修改会员信息与密码时以此认定会员
+                Session["user_id"] = dt_user.Rows[0]["u1"];
                 Response.Redirect((("/err.aspx?err=" + (tip + "&errurl=")) 
                                 + (my_b.tihuan(tipurl, "&", "fzw123") + "")));
             }
             else {
-                Response.Redirect((("/err.aspx?err=会员名或者密码错误，请确认后在次登陆&errurl=" + my_b.tihuan(Request.UrlReferrer.ToString(), "&", "fzw123")) 
+                Response.Redirect((("/err.aspx?err=会员名或者密码错误，请确认后在次登陆&errurl=" + my_b.tihuan((Request.UrlReferrer + ""), "&", "fzw123")) 
                                 + ""));
             }
         }
@@ -375,8 +381,8 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
             // 
             // 以&分开之后的数组
             // 
-            if (((arr[i].IndexOf("y=") == -1) 
-                        && (arr[i].IndexOf("x=") == -1))) {
+            if (((arr[i].IndexOf("y=") != 0) 
+                        && (arr[i].IndexOf("x=") != 0))) {
                 // 
                 // PHP中长应用中转换的东西有,.提交按钮x与y自动转换 以减号分类数组
                 // 
@@ -412,7 +418,7 @@ public class Execution : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
             return ("\'" + (my_b.c_string(Request.Form[id].ToString()) + "\'"));
         }
         if ((type == "数字")) {
-            return (my_b.c_string(Request.Form[id].ToString()) + "");
+            return (decimal.Parse(Request.Form[id].ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture) + "");
         }
         if ((type == "密码框")) {
             return ("\'" + (my_b.md5(my_b.c_string(Request.Form[id].ToString())) + "\'"));

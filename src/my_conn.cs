@@ -28,14 +28,21 @@ public class my_conn
         return dt;
     }
 
-    //执行增删改语句
-    public void genxin(string sql)
+    //执行增删改语句，语句中的 @p0、@p1… 依次取 canshu 的值，返回改到的行数
+    public int genxin(string sql, params object[] canshu)
     {
         using (DbConnection conn = dakai())
         {
             DbCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
-            cmd.ExecuteNonQuery();
+            for (int i = 0; i < canshu.Length; i++)
+            {
+                DbParameter p = cmd.CreateParameter();
+                p.ParameterName = "@p" + i;
+                p.Value = canshu[i];
+                cmd.Parameters.Add(p);
+            }
+            return cmd.ExecuteNonQuery();
         }
     }
 }
